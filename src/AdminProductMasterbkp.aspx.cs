@@ -22,9 +22,9 @@ public partial class Admin_AdminProductMaster : System.Web.UI.Page
             GetParentName(Convert.ToInt32(Session["UserAdminRoleID"]));
 
             ShowParentMenu();
-            // On first load the "-----Select-----" item (value "0") is selected, so GetChild
+            // On first load the "-----Select-----" item (index 0) is selected, so GetChild
             // receives 0 and binds only "No Parent".
-            GetChild(Convert.ToInt32(ddlHasChild.SelectedValue));
+            GetChild(ddlHasChild.SelectedIndex);
             GetFeatures(Convert.ToInt32(ddlhasSize.SelectedValue));
             GetOptinalFeatures(ddlhasSize.SelectedValue);
             DataTable dt = InitialScheme();
@@ -52,6 +52,26 @@ public partial class Admin_AdminProductMaster : System.Web.UI.Page
         ddlshowParent.DataTextField = "Product";
         ddlshowParent.DataValueField = "Product_ParentID";
         ddlshowParent.DataBind();
+    }
+    // GetParentName binds nothing when the role has no parents; the list then holds only "No Parent".
+    protected void ShowParentMenu()
+    {
+        if (ddlshowParent.Items.Count == 0)
+        {
+            FillParent();
+        }
+    }
+    // The empty table that the Optional Features grid (GridView1) starts from.
+    protected DataTable InitialScheme()
+    {
+        DataTable dt = new DataTable();
+        dt.Columns.Add("Image");
+        dt.Columns.Add("Text");
+        return dt;
+    }
+    protected DataTable GetValueFromSession()
+    {
+        return (DataTable)Session["OptinalFeatures"];
     }
     protected void FillChildPar()
     {
@@ -160,7 +180,7 @@ public partial class Admin_AdminProductMaster : System.Web.UI.Page
     }
     protected void ddlHasChild_SelectedIndexChanged(object sender, EventArgs e)
     {
-        GetChild(Convert.ToInt32(ddlHasChild.SelectedValue));
+        GetChild(ddlHasChild.SelectedIndex);
     }
     protected void ddlhasSize_SelectedIndexChanged(object sender, EventArgs e)
     {

@@ -1,0 +1,23 @@
+using System.Data;
+using MVPClassLib.General;
+
+namespace AlravanMVP.General
+{
+    public class AdminCommonFunctions
+    {
+        private DataAccess _DataAccess;
+
+        public AdminCommonFunctions(DataAccess dataAccess)
+        {
+            _DataAccess = dataAccess;
+        }
+
+        /// <summary>
+        /// Every product: its name (Product) and its own id (ParentId), the value that choosing it as parent stores.
+        /// </summary>
+        public DataTable GetProductsMaster()
+        {
+            return _DataAccess.GetDataSet("select Product, Product_ID as ParentId from T_Product_Master order by Product").Tables[0];
+        }
+    }
+}
