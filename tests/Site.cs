@@ -21,7 +21,6 @@ public class Site
 
     public async Task<string> Get(string path)
     {
-        page = path;
         return Read(await client.GetAsync(path));
     }
 
