@@ -10,7 +10,7 @@ if ! dpkg -s $PACKAGES >/dev/null 2>&1; then
     DEBIAN_FRONTEND=noninteractive apt-get install -y -qq $PACKAGES >/dev/null
 fi
 
-pg_ctlcluster 15 main start 2>/dev/null || true
+pg_ctlcluster 15 main start >/dev/null 2>&1 || true
 if ! su postgres -c "psql -tAc \"select 1 from pg_database where datname = 'productmaster'\"" | grep -q 1; then
     su postgres -c "psql -q -c \"create role productmaster login password 'productmaster'\""
     su postgres -c "createdb -O productmaster productmaster"
