@@ -105,9 +105,7 @@ public partial class Admin_AdminProductMaster : System.Web.UI.Page, IProductDeta
         }
         set
         {
-            // This overwrites the Value of the currently selected item instead of selecting
-            // another item, so the list's options change rather than its selection.
-            ddlHasChild.SelectedItem.Value = value.ToString();
+            ddlHasChild.SelectedValue = value.ToString();
         }
     }
 
@@ -119,7 +117,7 @@ public partial class Admin_AdminProductMaster : System.Web.UI.Page, IProductDeta
         }
         set
         {
-            ddlhasSize.SelectedItem.Value = value.ToString();
+            ddlhasSize.SelectedValue = value.ToString();
         }
     }
 
@@ -174,7 +172,7 @@ public partial class Admin_AdminProductMaster : System.Web.UI.Page, IProductDeta
             // every grid rebind, reuse it until the setter replaces it.
             if (!StateManager.Exist("dtProductFeatureMaster"))
             {
-                StateManager.SaveState("dtProductFeatureMaster", AdObjComm.GetProductsMaster());
+                StateManager.SaveState("dtProductFeatureMaster", AdObjComm.GetProductFeaturesMaster());
             }
             return (DataTable)StateManager.GetState<DataTable>("dtProductFeatureMaster");
 
@@ -262,7 +260,7 @@ public partial class Admin_AdminProductMaster : System.Web.UI.Page, IProductDeta
         }
         set
         {
-            ddlshowParent.SelectedItem.Value = value.ToString();
+            ddlshowParent.SelectedValue = value.ToString();
         }
     }
 

@@ -1,5 +1,5 @@
 <%@ Page Language="C#" MasterPageFile="~/Admin/InnerAdminMaster.master" AutoEventWireup="true" CodeFile="AdminProductMasterbkp.aspx.cs"
-    Inherits="Admin_AdminProductMaster" Title="" MaintainScrollPositionOnPostBack="true"  %>
+    Inherits="Admin_AdminProductMasterbkp" Title="" MaintainScrollPositionOnPostBack="true"  %>
 
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="Server">
     <table style="width: 800px;" align="center">

@@ -6,7 +6,7 @@ using System.Data;
 using System.Data.OleDb;
 using AlravanMVP;
 
-public partial class Admin_AdminProductMaster : System.Web.UI.Page
+public partial class Admin_AdminProductMasterbkp : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {
@@ -81,6 +81,7 @@ public partial class Admin_AdminProductMaster : System.Web.UI.Page
         DataRow dr = dt.NewRow();
         dr[0] = "No Parent";
         dr[1] = "0";
+        dt.Rows.Add(dr);
         ddlshowParent.DataSource = dt;
         ddlshowParent.DataTextField = "Product";
         ddlshowParent.DataValueField = "Product_ParentID";
@@ -190,7 +191,7 @@ public partial class Admin_AdminProductMaster : System.Web.UI.Page
     protected void GetChildData()
     {
         DataSet ds = AlravanMVP.ProductFeatures.GetSearchProductFeatures("where Product_ID=" + Session["SetChildPro_Id"] + "");
-        if (ds != null)
+        if (ds != null && ds.Tables[0].Rows.Count > 0)
         {
             // Only the first returned row is used.
             txtProduct.Text = Convert.ToString(ds.Tables[0].Rows[0]["Product"]);

@@ -30,9 +30,11 @@ public class AdminProductMasterTests
         Site.Empty();
         Site.Product("Lamp", 0, false, false);
         Site.Product("Chair", 0, false, false);
+        Site.Sql("insert into T_PM_Features_Master (Features_Text, Type) values ('Dimmable', 'Featured')");
         var site = await Open();
         await site.Post("ddlhasSize", ("ddlHasChild", "False"), ("ddlhasSize", "False"));
-        Assert.Equal(2, site.GridRows("GrdFeatures"));
+        Assert.Equal(1, site.GridRows("GrdFeatures"));
+        Assert.Contains(">Dimmable</td>", site.Html);
 
         await site.Post("ddlhasSize", ("ddlhasSize", "True"));
         Assert.DoesNotContain("GrdFeatures", site.Html);

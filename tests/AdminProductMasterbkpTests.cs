@@ -53,6 +53,9 @@ public class AdminProductMasterbkpTests
         await site.Post("ddlhasSize", ("ddlhasSize", "True"));
         Assert.Equal("CH-1", site.Value("txtProductCode"));
         Assert.Equal(3, site.GridRows("GrdFeatures"));
+
+        await site.SignIn("1", "1", (chair + 1).ToString());
+        Assert.Equal("", site.Value("txtProduct"));
     }
 
     [Fact]
