@@ -18,6 +18,7 @@ if ! su postgres -c "psql -tAc \"select 1 from pg_database where datname = 'prod
 fi
 
 pkill -f fastcgi-mono-server4 || true
+while pgrep -f fastcgi-mono-server4 > /dev/null; do sleep 1; done
 nohup fastcgi-mono-server4 /applications=/:"$SRC" /socket=tcp:127.0.0.1:9000 > /tmp/productmaster-mono.log 2>&1 &
 cat > /etc/nginx/conf.d/productmaster.conf <<CONF
 server {
