@@ -18,8 +18,6 @@ if ! su postgres -c "psql -tAc \"select 1 from pg_database where datname = 'prod
 fi
 
 pkill -f fastcgi-mono-server4 || true
-while pgrep -f fastcgi-mono-server4 > /dev/null; do sleep 1; done
-nohup fastcgi-mono-server4 /applications=/:"$SRC" /socket=tcp:127.0.0.1:9000 > /tmp/productmaster-mono.log 2>&1 &
 cat > /etc/nginx/conf.d/productmaster.conf <<CONF
 server {
     listen 127.0.0.1:8080;
@@ -35,8 +33,10 @@ server {
 CONF
 nginx -s reload 2>/dev/null || nginx
 
-# The first request compiles the page; wait until it answers.
+# The first request compiles the page; wait until it answers. The Mono server is started again while it exits
+# because the port of the one stopped above is not free yet.
 for i in $(seq 60); do
+    pgrep -f fastcgi-mono-server4 > /dev/null || { nohup fastcgi-mono-server4 /applications=/:"$SRC" /socket=tcp:127.0.0.1:9000 > /tmp/productmaster-mono.log 2>&1 & }
     curl -sf -o /dev/null http://127.0.0.1:8080/Default.aspx && break
     sleep 2
 done
