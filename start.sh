@@ -33,8 +33,8 @@ server {
 CONF
 nginx -s reload 2>/dev/null || nginx
 
-# The first request compiles the page; wait until it answers. The Mono server is started again while it exits
-# because the port of the one stopped above is not free yet.
+# The first request compiles the page; wait until it answers. Each round starts the Mono server when none runs:
+# one started while the port of the server stopped above is still held exits at once.
 for i in $(seq 60); do
     pgrep -f fastcgi-mono-server4 > /dev/null || { nohup fastcgi-mono-server4 /applications=/:"$SRC" /socket=tcp:127.0.0.1:9000 > /tmp/productmaster-mono.log 2>&1 & }
     curl -sf -o /dev/null http://127.0.0.1:8080/Default.aspx && break
