@@ -10,7 +10,8 @@ if ! dpkg -s $PACKAGES >/dev/null 2>&1; then
     DEBIAN_FRONTEND=noninteractive apt-get install -y -qq $PACKAGES >/dev/null
 fi
 
-pg_ctlcluster 15 main start >/dev/null 2>&1 || true
+# A socket lock left by a server that did not stop cleanly can name a live process and block the start.
+pg_ctlcluster 15 main status >/dev/null 2>&1 || { rm -f /var/run/postgresql/.s.PGSQL.5432.lock; pg_ctlcluster 15 main start; }
 if ! su postgres -c "psql -tAc \"select 1 from pg_database where datname = 'productmaster'\"" | grep -q 1; then
     su postgres -c "psql -q -c \"create role productmaster login password 'productmaster'\""
     su postgres -c "createdb -O productmaster productmaster"
