@@ -155,7 +155,7 @@ public partial class Admin_AdminProductMaster : System.Web.UI.Page, IProductDeta
                 // request and after postback see the same value.
                 ViewState["ProductId"] = -1;
             }
-            return ((int)(ViewState["ProductId"]));
+            return (int)ViewState["ProductId"];
         }
         set
         {
@@ -174,7 +174,7 @@ public partial class Admin_AdminProductMaster : System.Web.UI.Page, IProductDeta
             {
                 StateManager.SaveState("dtProductFeatureMaster", AdObjComm.GetProductFeaturesMaster());
             }
-            return (DataTable)StateManager.GetState<DataTable>("dtProductFeatureMaster");
+            return StateManager.GetState<DataTable>("dtProductFeatureMaster");
 
         }
         set
@@ -191,7 +191,7 @@ public partial class Admin_AdminProductMaster : System.Web.UI.Page, IProductDeta
             // The result of Exist is discarded, so nothing is loaded here; the getter returns
             // whatever was last saved under "dtProducts".
             StateManager.Exist("dtProducts");
-            return (DataTable)StateManager.GetState<DataTable>("dtProducts");
+            return StateManager.GetState<DataTable>("dtProducts");
 
         }
         set
