@@ -89,7 +89,7 @@ public partial class Admin_AdminProductMasterbkp : System.Web.UI.Page
     }
     protected void GetParentName(int UserRoleID)
     {
-        DataSet ds = new DataSet();
+        DataSet ds;
         // Role 2 sees only parents linked to the signed-in user's own id; other roles see every
         // parent linked to the role.
         if (UserRoleID == 2)
@@ -153,10 +153,9 @@ public partial class Admin_AdminProductMasterbkp : System.Web.UI.Page
             {
                 GrdFeatures.DataSource = ds.Tables[0];
                 GrdFeatures.DataBind();
-                DataTable dtGrd = ds.Tables[0];
                 // Kept in ViewState so the feature rows stay available on postbacks without
                 // another query.
-                ViewState["Features"] = dtGrd;
+                ViewState["Features"] = ds.Tables[0];
             }
         }
     }
@@ -166,14 +165,12 @@ public partial class Admin_AdminProductMasterbkp : System.Web.UI.Page
         // An empty value or "0" means no size choice has been made yet.
         if (value == "" || value == "0")
         {
-            DataTable dtGrd = GetValueFromSession();
-            GridView1.DataSource = dtGrd;
+            GridView1.DataSource = GetValueFromSession();
             GridView1.DataBind();
         }
         else
         {
-            DataTable dtSession = (DataTable)Session["OptinalFeatures"];
-            GridView1.DataSource = dtSession;
+            GridView1.DataSource = Session["OptinalFeatures"];
             GridView1.DataBind();
             // The features panel starts hidden in markup and is shown only on this branch.
             pnlFeatures.Visible = true;
@@ -208,8 +205,7 @@ public partial class Admin_AdminProductMasterbkp : System.Web.UI.Page
         {
             GrdFeatures.DataSource = ds1.Tables[0];
             GrdFeatures.DataBind();
-            DataTable dtGrd = ds1.Tables[0];
-            ViewState["Banner"] = dtGrd;
+            ViewState["Banner"] = ds1.Tables[0];
         }
     }
 }
