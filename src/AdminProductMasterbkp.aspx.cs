@@ -170,7 +170,7 @@ public partial class Admin_AdminProductMasterbkp : System.Web.UI.Page
         }
         else
         {
-            GridView1.DataSource = Session["OptinalFeatures"];
+            GridView1.DataSource = GetValueFromSession();
             GridView1.DataBind();
             // The features panel starts hidden in markup and is shown only on this branch.
             pnlFeatures.Visible = true;
